@@ -345,6 +345,30 @@ namespace WinStartLibrary
     }
 
     [Serializable]
+    public class ModelRecord
+    {
+        public ModelRecord(ModelRecord obj)
+        {
+        }
+
+        public ModelRecord()
+        {
+        }
+    }
+
+    [Serializable]
+    public class DialogValuesRecord
+    {
+        public DialogValuesRecord(DialogValuesRecord obj)
+        {
+        }
+
+        public DialogValuesRecord()
+        {
+        }
+    }
+
+    [Serializable]
     public class ProductRecord
     {
         public string           DistributorCode;
@@ -1024,6 +1048,14 @@ namespace WinStartLibrary
         {
             set { heatsinkName = value; }
             get { return heatsinkName; }
+        }
+    }
+
+    [Serializable]
+    public class DistributorRecord
+    {
+        public DistributorRecord()
+        {
         }
     }
 
