@@ -54,16 +54,17 @@ public class DataClassTests
 
     static ProductRecord FullProduct()
     {
+        byte[] png = PngBytes();
         ProductRecord p = new ProductRecord("A", "Starter");
         p.NumModels = 1;
         p.ModelList = new ModelRecord[] { new ModelRecord() };
         p.MaxFLCDialogValues = new DialogValuesRecord();
         p.SelectModelDialogValues = new DialogValuesRecord();
         p.ProductImages = new ProductImageRecord();
-        p.ProductImages.ProductImage = Utility.ByteArrayToImage(PngBytes());
-        p.ProductImages.DefaultButtonImage = Utility.ByteArrayToImage(PngBytes());
-        p.ProductImages.MouseOverButtonImage = Utility.ByteArrayToImage(PngBytes());
-        p.ProductImages.PressedButtonImage = Utility.ByteArrayToImage(PngBytes());
+        p.ProductImages.ProductImage = Utility.ByteArrayToImage(png);
+        p.ProductImages.DefaultButtonImage = Utility.ByteArrayToImage(png);
+        p.ProductImages.MouseOverButtonImage = Utility.ByteArrayToImage(png);
+        p.ProductImages.PressedButtonImage = Utility.ByteArrayToImage(png);
         p.ProductImages.ManualBtnPos = true;
         p.ProductImages.ButtonPos = new Point(4, 5);
         p.CalcTabOrderList = new List<string> { "tab1", "tab2" };
