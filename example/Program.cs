@@ -12,12 +12,12 @@ namespace WinStartExample
      */
     class Program
     {
-        static ProductRecord MakeProduct(string code, string name, double startCurrent, string imagePath)
+        static ProductRecord MakeProduct(string code, string name, double startCurrent, byte[] image)
         {
             ProductRecord prod = new ProductRecord(code, name);
 
             prod.ProductImages = new ProductImageRecord();
-            prod.ProductImages.ProductImage = Utility.ByteArrayToImage(File.ReadAllBytes(imagePath));
+            prod.ProductImages.ProductImage = Utility.ByteArrayToImage(image);
 
             ApplicationRecord app = new ApplicationRecord();
             app.StartCurrentValues = new double[ApplicationRecord.APP_RANGE_COUNT];
@@ -38,11 +38,12 @@ namespace WinStartExample
                 return 2;
             }
 
+            byte[] image = File.ReadAllBytes(args[1]);
             PlatformRecord all = new PlatformRecord("Example platform");
             all.ProductList = new ProductRecord[] {
-                MakeProduct("A", "Pump starter", 3.5, args[1]),
-                MakeProduct("B", "Fan starter", 3.0, args[1]),
-                MakeProduct("A", "Conveyor starter", 4.0, args[1]) };
+                MakeProduct("A", "Pump starter", 3.5, image),
+                MakeProduct("B", "Fan starter", 3.0, image),
+                MakeProduct("A", "Conveyor starter", 4.0, image) };
 
             PlatformRecord platform = new PlatformRecord(all, args[0]);
             if (platform.ProductList.Length == 0)
